@@ -1,0 +1,24 @@
+using UnityEngine;
+using AssemblyCSharpfirstpass;
+
+namespace AssemblyCSharpfirstpass
+{
+    public class CameraOrientationChangePlat2D : GameEvent
+    {
+        public CameraOrientationChangePlat2D(MusicEvent musicEvent) : base(musicEvent)
+        {
+
+        }
+
+        /// <summary>
+        /// Each activation turns the camera a further 90 degrees about z over 0.2 s, measured from
+        /// the angle read at activation time.
+        /// </summary>
+        public override void ActivateSelf()
+        {
+            float orientationZ = GameObject.Find("CameraController").transform.eulerAngles.z;
+            GameObject cameraController = GameObject.Find("CameraController");
+            iTween.RotateTo(cameraController, iTween.Hash("z", orientationZ + 90, "time", 0.2f));
+        }
+    }
+}
