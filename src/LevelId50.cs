@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using AssemblyCSharpfirstpass;
 using UnityEngine.SceneManagement;
 
 /// <summary>
@@ -78,8 +79,7 @@ public class LevelId50 : LevelConfig
         MusicEvent mEChasing = mapper.PopulateMESame(mETrailChase);
         mEChasing.Params.Add("value", true);
         mEChasing.Params.Add("maxSpeed", 300f);
-        // The chase event carries value and maxSpeed params but is issued as a colour burst.
-        gameEvents.AddRange(mapper.PopulateGE(mEChasing, GameEventType.BGColorBurst));
+        gameEvents.AddRange(mapper.PopulateGE(mEChasing, GameEventType.CameraRotationSpeedUpDownElectric2D));
 
         //Outro
         MusicEvent mEOutro = mapper.GetNearestMETimeByExact(mEAltitude, outro);

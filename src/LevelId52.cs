@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using AssemblyCSharpfirstpass;
 using UnityEngine.SceneManagement;
 
 /// <summary>
@@ -37,7 +38,7 @@ public class LevelId52 : LevelConfig
         // Each event gets its own copy because Params are changed here and the lists above must
         // stay untouched.
         List<MusicEvent> mE = mapper.PopulateMEsSame(mETrailTimeSet);
-        mE.ForEach((MusicEvent mE1) => { mE1.Params.Add("maxSpeed", 500); });
+        mE.ForEach((MusicEvent mE1) => { mE1.Params.Add("maxSpeed", 500f); });
         mE.ForEach((MusicEvent mE2) => { mE2.Params.Add("value", true); });
         gameEvents.AddRange(mapper.PopulateGE(mE, GameEventType.CameraRotationStartStopElectric2D));
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(mETrailTimeSet), GameEventType.BGColorRandomize));

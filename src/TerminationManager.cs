@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using AssemblyCSharpfirstpass;
 
 /// <summary>
 /// Counts down TIME_TO_TERMINATE (7 s) after StartTerminationMonitor. Unless StopTermination comes

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using static AssemblyCSharpfirstpass.LevelConfig;
 
 namespace AssemblyCSharpfirstpass {
 	public class LevelId03 : LevelConfig {

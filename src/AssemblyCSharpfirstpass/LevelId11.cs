@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using static AssemblyCSharpfirstpass.LevelConfig;
 
 namespace AssemblyCSharpfirstpass {
 	public class LevelId11 : LevelConfig {

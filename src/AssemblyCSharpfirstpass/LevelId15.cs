@@ -29,8 +29,8 @@ namespace AssemblyCSharpfirstpass
             //move player
             gameEvents.AddRange(mapper.PopulateGE(allMusicEvents, GameEventType.PlayerRotation));
             //camera zooms depending on music level
-            List<MusicEvent> highMusicEvents = mapper.GetMusicEventsAltByPercentage(musicEvents, 0.7f, 1);
-            // Only the top 30% by list position zoom the camera, e.g. events 70 to 99 of 100.
+            List<MusicEvent> highMusicEvents = mapper.GetMusicEventsAltByPercentage(mEAltitude, 0.7f, 1);
+            // Only the loudest 30% zoom the camera, e.g. events 70 to 99 of 100 by altitude.
             gameEvents.AddRange(mapper.PopulateGE(highMusicEvents, GameEventType.CameraZoomDownUpElectric2D));
 
 

@@ -79,10 +79,10 @@ namespace AssemblyCSharpfirstpass
 
             // CHORUS 4
             List<MusicEvent> metBGColorInfHalf = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0f, 1f, _bgColorRand2HalfTime, _bgColorRand3Time);
-            // This reuses the first event of the 50 to 60 s window, not the 60 to 71 s window, so
-            // these effects land at the chorus 3 reset time.
-            ret_GE.AddRange(mapper.PopulateGE(metBGColorRandomizeReset[0], GameEventType.CameraChangeRotationDirElectric2D));
-            ret_GE.AddRange(mapper.PopulateGE(metBGColorRandomizeReset[0], GameEventType.CameraRotationSpeedUpDownElectric2D));
+            // Copies of the first event of the 60 to 71 s window, so these effects land on chorus 4's
+            // own first beat and carry none of the params added to that window's events below.
+            ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMESame(metBGColorInfHalf[0]), GameEventType.CameraChangeRotationDirElectric2D));
+            ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMESame(metBGColorInfHalf[0]), GameEventType.CameraRotationSpeedUpDownElectric2D));
             ret_GE.AddRange(mapper.PopulateGE(metBGColorInfHalf, GameEventType.BGColorRandomizeFade));
 
             // CHORUS 5

@@ -229,8 +229,7 @@ namespace AssemblyCSharpfirstpass
         protected List<MusicEvent> FilterCloseEventsInTime(List<MusicEvent> musicEvents, float minEventDiffInTime)
         {
             List<MusicEvent> astsDiff = new List<MusicEvent>();          
-            // The loop stops before the last element, so the final event is always dropped.
-            for (int i = 0; i < musicEvents.Count - 1; i++)
+            for (int i = 0; i < musicEvents.Count; i++)
             {
                 MusicEvent ast1 = musicEvents[i];                
                 if(astsDiff.Count > 0)

@@ -46,7 +46,7 @@ namespace AssemblyCSharpfirstpass
 				posUpdated+=Time.deltaTime * PLAYER_SPEED_Y;
 			}
 			
-			if(Input.GetKey(KeyCode.S) || GameConfig.GyroController.DirOfSwipeGyro==Direction.Left){
+			if(Input.GetKey(KeyCode.S) || GameConfig.GyroController.DirOfSwipeGyro==Direction.zLeft){
 				posUpdated-=Time.deltaTime * PLAYER_SPEED_Y;
 			}
 			
