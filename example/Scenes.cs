@@ -83,17 +83,10 @@ public static partial class Host
         SceneButton("Back", null, "SceneIntro");
     }
 
-    /// <summary>Pages side by side, built by the generator, with Next and Previous buttons.</summary>
+    /// <summary>Pages side by side, built by the generator from a page prefab.</summary>
     private static void BuildPages<TGenerator>() where TGenerator : MonoBehaviour
     {
         Make("Generator").AddComponent<TGenerator>();
-        foreach (string page in new[] { "Next", "Previous" })
-        {
-            GameObject button = Make(page, null, true);
-            Make("Arrow", button.transform, true).AddComponent<Image>();
-            Label("Label", button.transform, page);
-            button.AddComponent<UiArtistsContainerController>();
-        }
         SceneButton("Back", null, "SceneIntro");
     }
 
@@ -219,11 +212,13 @@ public static partial class Host
         Make("Background", levelsPanel, true).AddComponent<Image>();
         Label("Title", levelsPanel, "");
         Make("Songs", levelsPanel, true);
+        PageButtons(levelsPage);
 
         GameObject artistsPage = Prefab("ArtistsUIController", false);
         Transform artistsPanel = Make("Panel", artistsPage.transform).transform;
         Make("Background", artistsPanel, true).AddComponent<Image>();
         Make("Entries", artistsPanel, true);
+        PageButtons(artistsPage);
 
         GameObject artistString = Prefab("ArtistUIString", true);
         Make("Background", artistString.transform, true).AddComponent<Image>();
@@ -237,6 +232,21 @@ public static partial class Host
             box.AddComponent<MeshRenderer>();
             box.AddComponent<BoxCollider>();
             box.tag = name.Contains("HeightObs") ? "Obstacle" : "Untagged";
+        }
+    }
+
+    /// <summary>
+    /// Each page has its own Next and Previous, so that when a page first shows, its buttons' Start
+    /// sees that page's index.
+    /// </summary>
+    private static void PageButtons(GameObject page)
+    {
+        foreach (string label in new[] { "Next", "Previous" })
+        {
+            GameObject button = Make(label, page.transform, true);
+            Make("Arrow", button.transform, true).AddComponent<Image>();
+            Label("Label", button.transform, label);
+            button.AddComponent<UiArtistsContainerController>();
         }
     }
 
