@@ -10,7 +10,8 @@ using UnityEngine;
 
 public class iTween
 {
-    public enum EaseType { linear, easeInBounce, easeInOutBack }
+    /// <summary>Easing is linear here, whatever type is asked for.</summary>
+    public enum EaseType { easeInBounce }
 
     public enum LoopType { none, loop, pingPong }
 

@@ -21,8 +21,6 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => !IsNull(o);
         private static bool IsNull(Object o) => o is null || o.destroyed;
 
-        public override string ToString() => name;
-
         public static Object Instantiate(Object original) => ((GameObject)original).Clone(null);
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -68,8 +66,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform { get; }
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name, params Type[] componentTypes)
         {
             this.name = name;
@@ -97,7 +93,6 @@ namespace UnityEngine
         public Animation animation => GetComponent<Animation>();
 
         public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
-        public Component GetComponent(Type type) => components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
 
         public T GetComponentInChildren<T>()
         {
@@ -195,7 +190,6 @@ namespace UnityEngine
         public GameObject gameObject { get; private set; }
         public Transform transform => gameObject.transform;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 
         public Renderer renderer => gameObject.renderer;
         public AudioSource audio => gameObject.audio;

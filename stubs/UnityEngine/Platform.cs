@@ -62,12 +62,12 @@ namespace UnityEngine
         public Vector3 rotationRateUnbiased { get; set; }
     }
 
-    public enum ScreenOrientation { Portrait, LandscapeLeft, LandscapeRight }
+    public enum ScreenOrientation { Portrait, LandscapeLeft }
 
     public static class Screen
     {
-        public static int width { get; set; } = 800;
-        public static int height { get; set; } = 480;
+        public static int width { get; } = 800;
+        public static int height { get; } = 480;
         public static ScreenOrientation orientation { get; set; }
     }
 

@@ -20,7 +20,6 @@ namespace UnityEngine
     {
         public float x, y, z;
 
-        public Vector3(float x, float y) : this(x, y, 0) { }
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
         public static Vector3 zero => new Vector3(0, 0, 0);
@@ -140,8 +139,6 @@ namespace UnityEngine
 
         public static Color Lerp(Color c1, Color c2, float t) =>
             new Color(c1.r + (c2.r - c1.r) * t, c1.g + (c2.g - c1.g) * t, c1.b + (c2.b - c1.b) * t, c1.a + (c2.a - c1.a) * t);
-
-        public override string ToString() => $"RGBA({r:0.000}, {g:0.000}, {b:0.000}, {a:0.000})";
     }
 
     public struct Rect
