@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using AssemblyCSharpfirstpass;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -103,6 +104,8 @@ public static partial class Host
     public static void Show()
     {
         Console.WriteLine("[" + Application.loadedLevelName + "] " + Time.time.ToString("0.0") + " s");
+        if (GameConfig.CurrentLevelXml != null)
+            Console.WriteLine("  chosen level: " + GameConfig.CurrentLevelXml.idRelease + ", " + GameConfig.CurrentLevelXml.songNameUI);
         foreach (GameObject go in Engine.ActiveObjects)
         {
             Text text = go.GetComponent<Text>();
