@@ -169,7 +169,7 @@ public class LevelTests : TestGame
     }
 
     [Fact]
-    public void EventsTakeTheirValueElseToggleAndTrailTimeSetsTheMode()
+    public void EventsTakeTheirValueElseToggleAndDriveTheCameraTrailsAndPath()
     {
         OpenLevel(1);
         Play("wait 0.1");
@@ -197,6 +197,21 @@ public class LevelTests : TestGame
 
         Event<TrailWidthSet>(4.5f).ActivateSelf();
         Assert.Equal(4.5f, agentTrail.startWidth);
+
+        Camera camera = cameraEffects.GetComponent<Camera>();
+        Event<CameraZoomDownUpElectric2D>().ActivateSelf();
+        Play("wait 0.3");
+        Assert.True(camera.orthographicSize < 12f);
+        Play("wait 1");
+        Assert.Equal(12f, camera.orthographicSize);
+
+        float before = cameraEffects.transform.eulerAngles.z;
+        Event<CameraRotationStartStopElectric2D>(false).ActivateSelf();
+        Play("wait 0.5");
+        Assert.Equal(before, cameraEffects.transform.eulerAngles.z, 3);
+        Event<CameraRotationStartStopElectric2D>().ActivateSelf();
+        Play("wait 0.5");
+        Assert.NotEqual(before, cameraEffects.transform.eulerAngles.z, 3);
 
         var turn = (PlayerRotation)Event<PlayerRotation>();
         float angle = GameConfig.PlayerPathGenAgent.GetComponent<PlayerManagerElectric2DGenAgent>().turningAngle;
