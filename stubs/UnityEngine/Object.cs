@@ -77,7 +77,6 @@ namespace UnityEngine
                 AddComponent(t);
         }
 
-        public bool activeSelf => _active;
         public bool activeInHierarchy => _active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         internal bool inScene => !destroyed && !transform.root.gameObject.isAsset;
 
