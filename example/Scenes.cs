@@ -123,6 +123,7 @@ public static partial class Host
 
     private static void BuildLevelElectric2D()
     {
+        GameConfig.CurrentLevelXml ??= LevelXmlParserElectric2D.GetAllLevelsProperties().First();
         Make("InitializerManager").AddComponent<InitializerManager>();
         GameObject deployer = Make("GameEventsDeployer");
         deployer.AddComponent<AudioSource>();

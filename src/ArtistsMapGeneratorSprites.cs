@@ -11,12 +11,6 @@ public class ArtistsMapGeneratorSprites : MonoBehaviour
 
     void Start()
     {
-        // Pages are built once and reused while GameConfig keeps the list.
-        if (GameConfig.ArtistsSceneContainer != null)
-        {
-            return;
-        }
-
         GameConfig.ArtistsSceneContainer = new List<GameObject>();
         GameConfig.ArtistsSceneCameraCurrent = 0;
 

@@ -135,11 +135,15 @@ public class MenuTests : TestGame
     [Fact]
     public void ArtistsPagesOfFourListTheLevelsByRelease()
     {
-        Play("scene SceneArtistsSprites");
+        // The second visit, after another scene, builds its pages again.
+        foreach (string[] visit in new[] { new[] { "scene SceneArtistsSprites" }, new[] { "scene SceneLevels", "wait 1", "scene SceneArtistsSprites" } })
+        {
+            Play(visit);
 
-        Assert.Equal(5, GameConfig.ArtistsSceneContainer.Count);
-        Assert.Equal(new[] { "Song 1 .1", "Song 2 .2", "Song 3 .3", "Song 4 .4" },
-            Enumerable.Range(0, 4).Select(i => GameObject.Find("Entries").transform.GetChild(i).GetComponentInChildren<Text>().text));
+            Assert.Equal(5, GameConfig.ArtistsSceneContainer.Count);
+            Assert.Equal(new[] { "Song 1 .1", "Song 2 .2", "Song 3 .3", "Song 4 .4" },
+                Enumerable.Range(0, 4).Select(i => GameObject.Find("Entries").transform.GetChild(i).GetComponentInChildren<Text>().text));
+        }
     }
 
     [Fact]
