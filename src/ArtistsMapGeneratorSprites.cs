@@ -26,9 +26,9 @@ public class ArtistsMapGeneratorSprites : MonoBehaviour
         int firstLevelPortionCounter = 1;
         int portionSizeLevelsContainer = 4;
 
-        // Pages cover release ids 1-4, 5-8 and so on; with 9 levels the loop runs for starts 1 and
-        // 5 only.
-        while (firstLevelPortionCounter < levels.Count)
+        // Pages cover release ids 1-4, 5-8 and so on; with 9 levels the loop runs for starts 1, 5
+        // and 9.
+        while (firstLevelPortionCounter <= levels.Count)
         {
             Debug.Log("portionCounter=" + firstLevelPortionCounter);
             Vector3 position = new Vector3(xCurIncrement, 0, 0);

@@ -47,8 +47,8 @@ public class LevelId51 : LevelConfig
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(mEsIntro0), GameEventType.TrailWidthSet, 4.5f));
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(mEsIntro0), GameEventType.TrailTimeSet, 10.0f));
 
-        // This list is not sorted, so [0] is the first event the mapper returns in the window, not
-        // necessarily the earliest; an empty window throws.
+        // The mapper returns the window time-sorted, so [0] is the earliest event after 32 s; an
+        // empty window throws.
         List<MusicEvent> mEsZoom = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0f, 1f, intro, sectionOne);
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(mEsZoom[0]), GameEventType.TrailWidthSet, 7.0f));
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(mEsZoom[0]), GameEventType.CameraChangeRotationDirElectric2D, true));

@@ -14,6 +14,11 @@ public class MusicSingleton : MonoBehaviour
             _singleton = this.gameObject;
             DontDestroyOnLoad(this.gameObject);
         }
+        else if (_singleton != this.gameObject)
+        {
+            // A copy arriving with a newly loaded scene goes, so the music plays once.
+            Destroy(this.gameObject);
+        }
 
     }
     void Awake()
@@ -24,8 +29,8 @@ public class MusicSingleton : MonoBehaviour
 	// Use this for initialization
 	void Start () {
 	    Debug.Log("Singleton Audio Clip=" + _singleton.audio.time);
-        // Copies the shared instance's playback time so a new copy resumes at the same point.
-        // Awake has set _singleton by the time Start runs.
+        // Copies the shared instance's playback time; on the shared instance itself this changes
+        // nothing. Awake has set _singleton by the time Start runs.
         this.audio.time = _singleton.audio.time;
 	}
 	

@@ -40,6 +40,7 @@ public class ResumeMenuManager : MonoBehaviour
                 _audioSource.Play();
             }
             Time.timeScale = TIME_SCALE_ORIG;
+            iTween.Resume();
 
             foreach (GameObject go in GameConfig.PauseMenuManager.MenuObjects)
             {

@@ -48,6 +48,7 @@ public class ScoreGUIManagerPlat2D : ScoreGUIManager
             _rewardHandler.ShowRewardMessage();
             _startTimeUpScoring = -1;
             score += 5;
+            ChangeScoreOnUI();
         }
     }
 

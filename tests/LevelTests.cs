@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using AssemblyCSharpfirstpass;
@@ -76,14 +77,31 @@ public class LevelTests : TestGame
     public void EveryKnownLevelMapsThePlaceholderSongIntoTimeSortedEvents()
     {
         int[] ids = { 2, 3, 4, 10, 11, 12, 13, 15, 16, 22, 23, 25, 32, 37, 39, 40, 41, 45, 46, 48, 49, 50, 51, 52, 53 };
-        foreach (int id in ids)
+        // On a device whose culture writes decimals with a comma, the song data reads the same.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        comma.NumberFormat.NumberDecimalSeparator = ",";
+        comma.NumberFormat.NumberGroupSeparator = ".";
+        CultureInfo.CurrentCulture = comma;
+        try
         {
-            GameConfig.CurrentLevelXml = new LevelXml { id = id, idRelease = 1, songResource = "Songs/Placeholder" };
-            Play("scene LevelElectric2D");
+            foreach (int id in ids)
+            {
+                GameConfig.CurrentLevelXml = new LevelXml { id = id, idRelease = 1, songResource = "Songs/Placeholder" };
+                Play("scene LevelElectric2D");
 
-            List<float> times = Deployer.gameEvents.Select(ge => ge.MusicEvent.TimeStamp).ToList();
-            Assert.True(times.Count > 375, "level id " + id);
-            Assert.Equal(times.OrderBy(t => t), times);
+                List<float> times = Deployer.gameEvents.Select(ge => ge.MusicEvent.TimeStamp).ToList();
+                Assert.True(times.Count > 375, "level id " + id);
+                Assert.Equal(times.OrderBy(t => t), times);
+                Assert.True(times.Last() < 174, "level id " + id);
+                // Level 50's chase speeds the camera rotation up to 300.
+                if (id == 50)
+                    Assert.Contains(Deployer.gameEvents, ge => ge is CameraRotationSpeedUpDownElectric2D && ge.MusicEvent.Params["maxSpeed"] is 300f);
+            }
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
         }
     }
 
@@ -147,7 +165,12 @@ public class LevelTests : TestGame
     public void PauseFreezesTimeAudioAndEventsAndResumeRestoresThem()
     {
         OpenLevel(1);
-        Play("wait 3", "click PauseButton");
+        Transform player = GameConfig.PlayerReal.transform;
+        Vector3 size = player.localScale;
+        Play("wait 3");
+        new PlayerScale(new MusicEvent(0.5f, 3f)).ActivateSelf();
+        Play("wait 0.1", "click PauseButton");
+        Assert.NotEqual(size, player.localScale);
         float songTime = SongTime();
         Vector3 agent = GameConfig.PlayerPathGenAgent.transform.position;
         string shownTime = Find<Text>("TimeText").text;
@@ -166,6 +189,8 @@ public class LevelTests : TestGame
         Assert.True(Deployer.audio.isPlaying);
         Assert.True(SongTime() > songTime + 0.9f);
         Assert.NotNull(GameObject.Find("PauseButton"));
+        // The player's scale tween, paused with the game, runs to its end.
+        Assert.Equal(size, player.localScale);
     }
 
     [Fact]
@@ -197,6 +222,14 @@ public class LevelTests : TestGame
 
         Event<TrailWidthSet>(4.5f).ActivateSelf();
         Assert.Equal(4.5f, agentTrail.startWidth);
+
+        // Colours set by params become the originals that a restore returns to.
+        var colours = new MusicEvent(0.5f, 1f);
+        colours.Params.Add("Colors", new[] { Color.red, Color.black, Color.white, Color.blue });
+        new BGColorSetParams(colours).ActivateSelf();
+        Event<BGColorBurst>().ActivateSelf();
+        Event<BGColorBackToOrig>().ActivateSelf();
+        Assert.Equal(Color.blue, GameConfig.CameraBG.backgroundColor);
 
         Camera camera = cameraEffects.GetComponent<Camera>();
         Event<CameraZoomDownUpElectric2D>().ActivateSelf();

@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using AssemblyCSharpfirstpass;
 using UnityEngine;
 using UnityEngine.UI;
@@ -143,6 +146,23 @@ public class MenuTests : TestGame
             Assert.Equal(5, GameConfig.ArtistsSceneContainer.Count);
             Assert.Equal(new[] { "Song 1 .1", "Song 2 .2", "Song 3 .3", "Song 4 .4" },
                 Enumerable.Range(0, 4).Select(i => GameObject.Find("Entries").transform.GetChild(i).GetComponentInChildren<Text>().text));
+        }
+
+        // With five levels the fifth gets a page of its own.
+        string levelsFile = Path.Combine(AppContext.BaseDirectory, "Resources", "Levels.xml");
+        string levels = File.ReadAllText(levelsFile);
+        try
+        {
+            XDocument five = XDocument.Parse(levels);
+            five.Root.Elements("level").Where(level => (int)level.Attribute("idRelease") > 5).Remove();
+            File.WriteAllText(levelsFile, five.ToString());
+            Play("scene SceneArtistsSprites", "click Next");
+            Assert.Equal(2, GameConfig.ArtistsSceneContainer.Count);
+            Assert.Equal("Song 5 .5", GameObject.Find("Entries").transform.GetChild(0).GetComponentInChildren<Text>().text);
+        }
+        finally
+        {
+            File.WriteAllText(levelsFile, levels);
         }
     }
 

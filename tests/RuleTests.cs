@@ -33,6 +33,7 @@ public class RuleTests : TestGame
         Assert.Empty(loud.Intersect(quiet));
 
         Assert.Equal(new[] { 40f, 41f, 42f }, mapper.FilterTimeByExact(byLoudness, 40f, 42f).Select(me => me.TimeStamp));
+        Assert.Equal(byLoudness[0], mapper.GetNearestBackwardMusicEventAltByPercentageTimeByExact(byLoudness, 0f, 1f, 0f));
         Assert.Equal(Enumerable.Range(20, 21).Select(i => (float)i), mapper.FilterTimeByPerc(byLoudness, 0.2f, 0.4f).Select(me => me.TimeStamp));
     }
 

@@ -53,6 +53,7 @@ namespace AssemblyCSharpfirstpass
             ColorPlayerRealBodyOrig = playerRealMeshRenderer.material.color;
             ColorPlayerRealTrailOrig = playerRealTrailRenderer.material.color;
             ColorPlayerPathGenTrailOrig = playerPathGenTrailRenderer.material.color;
+            ColorBgOrig = GameConfig.CameraBG.backgroundColor;
         }
 
         public BGColorBurst(MusicEvent musicEvent)

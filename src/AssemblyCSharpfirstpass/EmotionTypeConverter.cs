@@ -56,9 +56,9 @@ namespace AssemblyCSharpfirstpass {
                 case EmotionType.Calm:
                     return new Color(146f / 255f, 180f / 255f, 181f / 255f);
                 case EmotionType.Epic:
-                    return new Color(255f / 256f, 207f / 256f, 95f / 256f);
+                    return new Color(255f / 255f, 207f / 255f, 95f / 255f);
                 case EmotionType.Crazy:
-                    return new Color(191f / 256f, 26f / 256f, 48f / 256f);
+                    return new Color(191f / 255f, 26f / 255f, 48f / 255f);
                 default:
                     throw new System.ArgumentOutOfRangeException();
             }

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Globalization;
 using UnityEngine;
 
 namespace AssemblyCSharpfirstpass
@@ -10,10 +11,10 @@ namespace AssemblyCSharpfirstpass
         public float TimeStamp;
         public MusicEvent(string alt, string timeStamp)
         {
-            // Altitude is stored scaled by 1000, e.g. "0.25" becomes 250; float.Parse uses the
-            // current culture.
-            Altitude = float.Parse(alt) * 1000;
-            TimeStamp = float.Parse(timeStamp);
+            // Altitude is stored scaled by 1000, e.g. "0.25" becomes 250; the data always uses a
+            // decimal point, whatever the device's culture.
+            Altitude = float.Parse(alt, CultureInfo.InvariantCulture) * 1000;
+            TimeStamp = float.Parse(timeStamp, CultureInfo.InvariantCulture);
             Params = new Hashtable();
         }
         

@@ -83,14 +83,14 @@ namespace AssemblyCSharpfirstpass
         {
             for (int i = 0; i < gameEvents.Count; i++)
             {
-                // Inserts before the first later event; if none is later, the event is never
-                // added.
+                // Inserts before the first later event; if none is later, it goes at the end.
                 if (gameEvents[i].MusicEvent.TimeStamp > testGameEvent.MusicEvent.TimeStamp)
                 {
                     gameEvents.Insert(i, testGameEvent);
-                    break;
+                    return;
                 }
             }
+            gameEvents.Add(testGameEvent);
         }
         /// <summary>
         /// Wraps a single event in a list so it shares the list path.
@@ -316,11 +316,11 @@ namespace AssemblyCSharpfirstpass
 
         public MusicEvent GetNearestBackwardMusicEventAltByPercentageTimeByExact(List<MusicEvent> musicEvents, float percMin, float percMax, float startTime)
         {
-            // Sorts the caller's list in place, and an index of 0 makes the lookup below read
-            // index -1.
+            // Sorts the caller's list in place; when the nearest event is the first, it is its own
+            // backward neighbour.
             musicEvents.Sort(MEComparator.TimeStampComparator);
             MusicEvent musicEventInit = GetNearestMEAltByPercTimeByExact(musicEvents, percMin, percMax, startTime);
-            int index = musicEvents.IndexOf(musicEventInit) - 1;           
+            int index = Math.Max(0, musicEvents.IndexOf(musicEventInit) - 1);           
             return musicEvents[index];
         }
         public MusicEvent GetNearestMETimeByExact(List<MusicEvent> musicEvents, float startTime)

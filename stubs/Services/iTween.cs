@@ -1,7 +1,7 @@
 // Small working replacement for the iTween tweening library: the calls the scripts make, moving,
 // turning, scaling and colouring their targets over scaled time (linear easing), with delays, loops,
-// ping-pong, punches, value callbacks ("onupdate"), Stop and Pause. Written from the scripts' calls;
-// not iTween's code.
+// ping-pong, punches, value callbacks ("onupdate"), Stop, Pause and Resume. Written from the
+// scripts' calls; not iTween's code.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -105,6 +105,8 @@ public class iTween
 
     /// <summary>Pauses every running tween; tweens started later run.</summary>
     public static void Pause() => tweens.ForEach(tw => tw._paused = true);
+
+    public static void Resume() => tweens.ForEach(tw => tw._paused = false);
 
     /// <summary>The fade's screen overlay is not drawn here.</summary>
     public static void CameraFadeAdd() { }
