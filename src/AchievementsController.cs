@@ -74,13 +74,13 @@ public class AchievementsController : MonoBehaviour
         {
             if (aType != AchievementType.None)
             {
-                string aGoogleSerivceString = GetAchievementGoogleSerivceString(aType);
-                Social.ReportProgress(aGoogleSerivceString, 100.0, success => { });
+                string aGoogleServiceString = GetAchievementGoogleServiceString(aType);
+                Social.ReportProgress(aGoogleServiceString, 100.0, success => { });
             }
         }
     }
 
-    private string GetAchievementGoogleSerivceString(AchievementType aType)
+    private string GetAchievementGoogleServiceString(AchievementType aType)
     {
         switch (aType)
         {

@@ -22,6 +22,6 @@ public class BurstModeImageManager : MonoBehaviour
         gameObject.SetActive(true);
         iTween.ScaleTo(gameObject, iTween.Hash("scale",
             scaleVector, "loopType", iTween.LoopType.pingPong, "time", .3f));
-        StartCoroutine(GUITextAnim.DisbaleGuiAfterSeconds(gameObject, GameConfig.TIME_BURST_MODE - .5f));
+        StartCoroutine(GUITextAnim.DisableGuiAfterSeconds(gameObject, GameConfig.TIME_BURST_MODE - .5f));
     }
 }

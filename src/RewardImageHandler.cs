@@ -23,6 +23,6 @@ public class RewardImageHandler : MonoBehaviour
           "time", 0.3f));
 
         // The ping-pong runs about five 0.3 s legs before the object is deactivated at 1.5 s.
-        StartCoroutine(GUITextAnim.DisbaleGuiAfterSeconds(gameObject, 1.5f));
+        StartCoroutine(GUITextAnim.DisableGuiAfterSeconds(gameObject, 1.5f));
     }
 }

@@ -10,7 +10,7 @@ namespace AssemblyCSharpfirstpass
         /// <summary>
         /// Run as a coroutine; after sec seconds it deactivates the whole GameObject.
         /// </summary>
-        public static IEnumerator DisbaleGuiAfterSeconds(GameObject guiTextGameObject, float sec)
+        public static IEnumerator DisableGuiAfterSeconds(GameObject guiTextGameObject, float sec)
         {
             yield return new WaitForSeconds(sec);
 

@@ -131,8 +131,8 @@ namespace AssemblyCSharpfirstpass
             gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(mettk3), GameEventType.BGColorRandomize));
 
 
-            List<MusicEvent> mettk3hort = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0, 0.69f, toElectric2D2, endTime);
-            gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(mettk3hort), GameEventType.TrailWidthSet, 4.5f));
+            List<MusicEvent> mettk3Short = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0, 0.69f, toElectric2D2, endTime);
+            gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(mettk3Short), GameEventType.TrailWidthSet, 4.5f));
 
 
 

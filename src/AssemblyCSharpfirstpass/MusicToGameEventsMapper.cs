@@ -337,7 +337,7 @@ namespace AssemblyCSharpfirstpass
         /// </summary>
         public List<MusicEvent> GetMusicEventsAltByPercentage(List<MusicEvent> musicEvents, float percMin, float percMax)
         {
-            List<MusicEvent> musicEvensFiltered = new List<MusicEvent>();
+            List<MusicEvent> musicEventsFiltered = new List<MusicEvent>();
             int limitMin = (int)(musicEvents.Count * percMin);
             int limitMax = (int)(musicEvents.Count * percMax);
             // Positions limitMin-1 to limitMax-1, e.g. 10 events from 0.7 to 1 give indices 6 to
@@ -346,10 +346,10 @@ namespace AssemblyCSharpfirstpass
             {
                 if (i >= 0 && i < musicEvents.Count)
                 {
-                    musicEvensFiltered.Add(musicEvents[i]);
+                    musicEventsFiltered.Add(musicEvents[i]);
                 }  
             }
-            return musicEvensFiltered;
+            return musicEventsFiltered;
         }
         public MusicEvent PopulateMEWithTime(float time)
         {

@@ -76,7 +76,7 @@ namespace AssemblyCSharpfirstpass
 			
 			// Every collision is scored, not only obstacles.
 			GameConfig.ScoreGUIManager.ChangeScoreAccordingToGameObject(col.gameObject);
-			if(ShouldDestory(col.gameObject)){//挡板可以毁灭
+			if(ShouldDestroy(col.gameObject)){//挡板可以毁灭
 				GameObject.Destroy(col.gameObject);	
 			}
 		}
@@ -95,7 +95,7 @@ namespace AssemblyCSharpfirstpass
 			this.gameObject.GetComponent<TrailRenderer>().renderer.material.color=_playerOriginColorTrail;
 		}
 		
-		private bool ShouldDestory(GameObject gameObject){
+		private bool ShouldDestroy(GameObject gameObject){
 			string[] arr={"RotatingBox","DropDownBox","BoxStar"};
 			for(int i=0;i<arr.Length;++i){
 				// Case-insensitive substring match, so names such as clones with suffixes still
