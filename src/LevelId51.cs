@@ -61,8 +61,8 @@ public class LevelId51 : LevelConfig
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(mEsBGBurst), GameEventType.BGColorBurst));
 
         List<MusicEvent> mEsIntroStop = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.0f, 1f, intro, sectionOne);
-        // Sorted so rotation stops on the earliest event after 32 s, which may coincide with the
-        // start at line 205.
+        // Sorted so rotation stops on the earliest event after 32 s, the same event that the
+        // window's first rotation start above falls on.
         mEsIntroStop.Sort(MEComparator.TimeStampComparator);
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(mEsIntroStop[0]), GameEventType.CameraRotationStartStopElectric2D, false));
 

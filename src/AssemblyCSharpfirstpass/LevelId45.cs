@@ -25,7 +25,7 @@ namespace AssemblyCSharpfirstpass
             // These are section times in seconds. The fades cover 0 to 36 s and 67 s onward, with
             // no fade in between.
             float _bgCol2Fade1 = 36f;
-            float _zero1 = 54f;
+            float _mazeRotStop = 54f;
             float _trailReset = 67f;
 
             // Player Rotation
@@ -65,7 +65,7 @@ namespace AssemblyCSharpfirstpass
             ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMESame(metCamMazePause), GameEventType.CameraRotationStartStopElectric2D));
 
             // MAZE ROT STOPS
-            MusicEvent metCamMazePause2 = mapper.GetNearestMETimeByExact(mEAltitude, _zero1);
+            MusicEvent metCamMazePause2 = mapper.GetNearestMETimeByExact(mEAltitude, _mazeRotStop);
             ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMESame(metCamMazePause2), GameEventType.CameraRotationStartStopElectric2D));
 
             // FAST REDUCED SPEED UP

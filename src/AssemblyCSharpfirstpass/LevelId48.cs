@@ -21,9 +21,9 @@ namespace AssemblyCSharpfirstpass
             _mEs.Sort(MEComparator.TimeStampComparator);
 
             // CONSTANTS
-            float _zero1 = 10f;
-            float _zero2 = 19f;
-            float _zero3 = 26f;
+            float _camSwitch1 = 10f;
+            float _camSwitch2 = 19f;
+            float _camRotStop = 26f;
             float _trailModDown = 37f;
             float _mazePauseStart = 47f;
             float _trailModUp = 74f;
@@ -48,18 +48,18 @@ namespace AssemblyCSharpfirstpass
             ret_GE.AddRange(mapper.PopulateGE(_mEs_Local[0], GameEventType.CameraRotationStartStopElectric2D, true));
 
             // CAM SWITCH
-            MusicEvent metCamSwitch1 = mapper.GetNearestMETimeByExact(_mEs, _zero1);
+            MusicEvent metCamSwitch1 = mapper.GetNearestMETimeByExact(_mEs, _camSwitch1);
             // The same event object receives both the direction change and the colour randomize.
             // At 19 s below the same pattern repeats.
             ret_GE.AddRange(mapper.PopulateGE(metCamSwitch1, GameEventType.CameraChangeRotationDirElectric2D));
             ret_GE.AddRange(mapper.PopulateGE(metCamSwitch1, GameEventType.BGColorRandomize));
 
-            MusicEvent metCamSwitch2 = mapper.GetNearestMETimeByExact(_mEs, _zero2);
+            MusicEvent metCamSwitch2 = mapper.GetNearestMETimeByExact(_mEs, _camSwitch2);
             ret_GE.AddRange(mapper.PopulateGE(metCamSwitch2, GameEventType.CameraChangeRotationDirElectric2D));
             ret_GE.AddRange(mapper.PopulateGE(metCamSwitch2, GameEventType.BGColorRandomize));
 
             // CAM ROT STOP
-            MusicEvent metRotMazeSpeed1 = mapper.GetNearestMETimeByExact(_mEs, _zero3);
+            MusicEvent metRotMazeSpeed1 = mapper.GetNearestMETimeByExact(_mEs, _camRotStop);
             // Passes false explicitly, while the other start/stop calls here pass true.
             ret_GE.AddRange(mapper.PopulateGE(metRotMazeSpeed1, GameEventType.CameraRotationStartStopElectric2D, false));
             ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMESame(metRotMazeSpeed1), GameEventType.BGColorRandomizeFade));
