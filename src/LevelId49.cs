@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using AssemblyCSharpfirstpass;
+using static AssemblyCSharpfirstpass.LevelConfig;
 using UnityEngine.SceneManagement;
 
 /// <summary>
@@ -67,16 +68,16 @@ public class LevelId49 : LevelConfig
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(mEsBGBurst[0]), GameEventType.CameraRotationStartStopElectric2D));
         // The burst flag goes three seconds ahead of the burst, e.g. a burst at 45.2 s sets the
         // flag at 42.2 s.
-        gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(mEsBGBurst[0].TimeStamp - 3), GameEventType.BurstModeFlagElectric2D));
+        gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(mEsBGBurst[0].TimeStamp - POST_EXPLOSION_COUNTDOWN), GameEventType.BurstModeFlagElectric2D));
 
         //CameraTrail Width Set
-        List<MusicEvent> mEsCameraTrailWidthSet = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.7f, 1f, antiClockwiseEnd, 1000);
+        List<MusicEvent> mEsCameraTrailWidthSet = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.7f, 1f, antiClockwiseEnd, DURATION_MAX);
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(mEsCameraTrailWidthSet), GameEventType.TrailWidthSet, 7f));
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(mEsCameraTrailWidthSet), GameEventType.BGColorRandomize));
 
         // Percentage band 0 to 0.69 pairs with the 0.7 to 1 band above, so loud events get width 7
         // and the rest width 4.5.
-        List<MusicEvent> mEsCameraTrailWidthSet0 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0f, 0.69f, antiClockwiseEnd, 1000);
+        List<MusicEvent> mEsCameraTrailWidthSet0 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0f, 0.69f, antiClockwiseEnd, DURATION_MAX);
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(mEsCameraTrailWidthSet0), GameEventType.TrailWidthSet, 4.5f));
 
         // Events are added section by section, so this final sort is what makes the returned list

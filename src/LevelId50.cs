@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using AssemblyCSharpfirstpass;
+using static AssemblyCSharpfirstpass.LevelConfig;
 using UnityEngine.SceneManagement;
 
 /// <summary>
@@ -43,7 +44,7 @@ public class LevelId50 : LevelConfig
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(mEsIntro[0]), GameEventType.CameraRotationSpeedUpDownElectric2D, true));
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(mEsIntro[0]), GameEventType.CameraRotationStartStopElectric2D, true));
         // Burst flag is set three seconds before the first intro event.
-        gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(mEsIntro[0].TimeStamp - 3), GameEventType.BurstModeFlagElectric2D));
+        gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(mEsIntro[0].TimeStamp - POST_EXPLOSION_COUNTDOWN), GameEventType.BurstModeFlagElectric2D));
 
         List<MusicEvent> mE = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.9f, 1f, intro, beginning);
         mE.Sort(MEComparator.TimeStampComparator);

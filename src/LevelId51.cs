@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using AssemblyCSharpfirstpass;
+using static AssemblyCSharpfirstpass.LevelConfig;
 using UnityEngine.SceneManagement;
 
 /// <summary>
@@ -55,7 +56,7 @@ public class LevelId51 : LevelConfig
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(mEsZoom[0]), GameEventType.CameraRotationSpeedUpDownElectric2D, true));
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(mEsZoom[0]), GameEventType.CameraRotationStartStopElectric2D, true));
         // Burst flag is set three seconds before that event.
-        gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(mEsZoom[0].TimeStamp - 3), GameEventType.BurstModeFlagElectric2D));
+        gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(mEsZoom[0].TimeStamp - POST_EXPLOSION_COUNTDOWN), GameEventType.BurstModeFlagElectric2D));
 
         List<MusicEvent> mEsBGBurst = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.8f, 1f, intro, sectionOne);
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(mEsBGBurst), GameEventType.BGColorBurst));
@@ -86,7 +87,7 @@ public class LevelId51 : LevelConfig
         List<MusicEvent> mECameraChase0 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.61f, 1f, trailChase, outro);
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(mECameraChase0), GameEventType.CameraChasingLatency, 0.05f));
 
-        List<MusicEvent> mEsOutro = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0, 1f, outro, 1000);
+        List<MusicEvent> mEsOutro = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0, 1f, outro, DURATION_MAX);
         // Sorted so the outro burst sequence lands on the first event after 78 s.
         mEsOutro.Sort(MEComparator.TimeStampComparator);
 
@@ -95,12 +96,12 @@ public class LevelId51 : LevelConfig
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(mEsOutro[0]), GameEventType.CameraChangeRotationDirElectric2D, true));
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(mEsOutro[0]), GameEventType.CameraRotationSpeedUpDownElectric2D, true));
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(mEsOutro[0]), GameEventType.CameraRotationStartStopElectric2D, true));
-        gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(mEsOutro[0].TimeStamp - 3), GameEventType.BurstModeFlagElectric2D));
+        gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(mEsOutro[0].TimeStamp - POST_EXPLOSION_COUNTDOWN), GameEventType.BurstModeFlagElectric2D));
 
-        List<MusicEvent> mEsOutroWide = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.5f, 1f, outro, 1000);
+        List<MusicEvent> mEsOutroWide = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.5f, 1f, outro, DURATION_MAX);
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(mEsOutroWide), GameEventType.TrailWidthSet, 7f));
 
-        List<MusicEvent> mEsIntro02 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0f, 0.49f, outro, 1000);
+        List<MusicEvent> mEsIntro02 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0f, 0.49f, outro, DURATION_MAX);
         gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(mEsIntro02), GameEventType.TrailWidthSet, 4.5f));
 
         // Final sort restores time order across all sections.

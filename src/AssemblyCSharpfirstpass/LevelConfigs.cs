@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using static AssemblyCSharpfirstpass.LevelConfig;
 
 namespace AssemblyCSharpfirstpass
 {
@@ -73,7 +74,7 @@ namespace AssemblyCSharpfirstpass
             // The burst flag is raised 3 seconds ahead of the first beat of the section. For
             // example, a first beat at 30.2 puts the flag at 27.2. If that beat falls before 3 s
             // the time goes negative.
-            gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(musicEvents4[0].TimeStamp - 3f), GameEventType.BurstModeFlagElectric2D));
+            gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(musicEvents4[0].TimeStamp - POST_EXPLOSION_COUNTDOWN), GameEventType.BurstModeFlagElectric2D));
             List<MusicEvent> musicEvents5 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.8f, 1f, changePlatForm1, changePlatEveryWhere);
             gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(musicEvents5), GameEventType.BGColorBurst));
 
@@ -136,9 +137,9 @@ namespace AssemblyCSharpfirstpass
 
 
 
-            // An end of 1000 s serves as "to the end of the song". At least one beat must follow
-            // endTime, or [0] throws.
-            List<MusicEvent> mettk5 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0, 1f, endTime, 1000);
+            // An end of DURATION_MAX serves as "to the end of the song". At least one beat must
+            // follow endTime, or [0] throws.
+            List<MusicEvent> mettk5 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0, 1f, endTime, DURATION_MAX);
             mettk5.Sort(MEComparator.TimeStampComparator);
             gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(mettk5[0]), GameEventType.BGColorBurst));
 
@@ -148,9 +149,9 @@ namespace AssemblyCSharpfirstpass
             gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(mettk5[0]), GameEventType.CameraRotationSpeedUpDownElectric2D, true));
             gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(mettk5[0]), GameEventType.CameraRotationStartStopElectric2D));
             // As in the earlier burst, the flag leads the first beat after endTime by 3 seconds.
-            gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(mettk5[0].TimeStamp - 3f), GameEventType.BurstModeFlagElectric2D));
+            gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(mettk5[0].TimeStamp - POST_EXPLOSION_COUNTDOWN), GameEventType.BurstModeFlagElectric2D));
 
-            List<MusicEvent> mettk6 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.8f, 1f, endTime, 1000);
+            List<MusicEvent> mettk6 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.8f, 1f, endTime, DURATION_MAX);
             gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(mettk6), GameEventType.BGColorBurst));
 
 
@@ -193,7 +194,7 @@ namespace AssemblyCSharpfirstpass
 
 
 
-            List<MusicEvent> musicEvents3 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0, 1f, endTime2, 1000);
+            List<MusicEvent> musicEvents3 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0, 1f, endTime2, DURATION_MAX);
             gameEvents.AddRange(mapper.PopulateGE(musicEvents3, GameEventType.BGColorRandomizeFade));
 
             List<MusicEvent> musicEvents = mapper.GetMusicEventsAltByPercentage(mEAltitude, 0, 1);
@@ -255,7 +256,7 @@ namespace AssemblyCSharpfirstpass
 
 
             //********INTERUPTION 2
-            List<MusicEvent> ons = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0, 1, endIntro, 1000);
+            List<MusicEvent> ons = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0, 1, endIntro, DURATION_MAX);
             // Only the first beat after the intro is used. The list is not sorted here, so index 0
             // is whatever the mapper returns first, and an empty list makes [0] throw.
             gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(ons[0]), GameEventType.CameraRotationStartStopElectric2D));
@@ -299,7 +300,7 @@ namespace AssemblyCSharpfirstpass
             // must contain at least one beat.
             gameEvents.AddRange(mapper.PopulateGE(musicEvents3[0], GameEventType.CameraRotationSpeedUpDownElectric2D));
             gameEvents.AddRange(mapper.PopulateGE(musicEvents3[0], GameEventType.BGColorBurst));
-            gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(musicEvents3[0].TimeStamp - 3f), GameEventType.BurstModeFlagElectric2D));
+            gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(musicEvents3[0].TimeStamp - POST_EXPLOSION_COUNTDOWN), GameEventType.BurstModeFlagElectric2D));
 
 
             List<MusicEvent> musicEvents4 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0, 1f, secondPart, thirdPart);
@@ -309,13 +310,13 @@ namespace AssemblyCSharpfirstpass
             gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(musicEvents4[0]), GameEventType.BGColorBurst));
 
 
-            List<MusicEvent> musicEvents5 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0, 1f, thirdPart, 1000);
+            List<MusicEvent> musicEvents5 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0, 1f, thirdPart, DURATION_MAX);
             gameEvents.AddRange(mapper.PopulateGE(musicEvents5, GameEventType.BGColorRandomize));
             // Beats after 53 s in the 0.7–1 band are added to the randomise list twice, once
             // through musicEvents5 and once through musicEvents6.
             gameEvents.AddRange(mapper.PopulateGE(musicEvents5[0], GameEventType.CameraChangeRotationDirElectric2D));
 
-            List<MusicEvent> musicEvents6 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.7f, 1f, thirdPart, 1000);
+            List<MusicEvent> musicEvents6 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.7f, 1f, thirdPart, DURATION_MAX);
             gameEvents.AddRange(mapper.PopulateGE(musicEvents6, GameEventType.BGColorRandomize));
 
 

@@ -50,7 +50,7 @@ namespace AssemblyCSharpfirstpass {
 			gEFlat.AddRange( mapper.PopulateGE( mapper.PopulateMESame(mECBGColorFirstBurstM[0]), GameEventType.BGColorBurst ) );
 			// The burst flag is set 3 seconds before the first event of the window, so it can land
 			// just before 31s.
-			gEFlat.AddRange( mapper.PopulateGE( mapper.PopulateMEWithTime(mECBGColorFirstBurstM[0].TimeStamp-3), GameEventType.BurstModeFlagElectric2D ) );
+			gEFlat.AddRange( mapper.PopulateGE( mapper.PopulateMEWithTime(mECBGColorFirstBurstM[0].TimeStamp - POST_EXPLOSION_COUNTDOWN), GameEventType.BurstModeFlagElectric2D ) );
 			gEFlat.AddRange( mapper.PopulateGE( mapper.PopulateMEsSame( mECBGColorFirstBurstM ), GameEventType.CameraChangeRotationDirElectric2D ) );
 
 
@@ -92,7 +92,7 @@ namespace AssemblyCSharpfirstpass {
 
 			// The 0.79 upper bound splits this window from the 0.8-and-up one above, so each event
 			// gets just one of the two trail widths.
-			List<MusicEvent> mECameraRotationChangeDirTrailM	= mapper.GetMusicEventsAltByPercentageTimeByExact( mEAltitude, 0f, 0.79f, mECameraRotationDirSwitchMajorEnds, mECameraRotationSpeedUpDownEndsMinor );
+			List<MusicEvent> mECameraRotationChangeDirTrailM	= mapper.GetMusicEventsAltByPercentageTimeByExact( mEAltitude, 0f, RHYTHM_UNTIL_079, mECameraRotationDirSwitchMajorEnds, mECameraRotationSpeedUpDownEndsMinor );
 			gEFlat.AddRange( mapper.PopulateGE( mapper.PopulateMEsSame(mECameraRotationChangeDirTrailM), GameEventType.TrailWidthSet, TRAIL_WIDTH_LATE_MAX ) );
 
 

@@ -93,7 +93,7 @@ namespace AssemblyCSharpfirstpass {
 
 			// Events up to 0.79 get the narrow trail, and those from 0.8 get the wide one, so the
 			// two bands do not overlap.
-			List<MusicEvent> mECBGColorRandomizeLate	= mapper.GetMusicEventsAltByPercentageTimeByExact( mEAltitude, 0, 0.79f, mECameraRotationSpeedUpBeginsMinor, mECameraRotationSpeedUpEndsMajor );
+			List<MusicEvent> mECBGColorRandomizeLate	= mapper.GetMusicEventsAltByPercentageTimeByExact( mEAltitude, 0, RHYTHM_UNTIL_079, mECameraRotationSpeedUpBeginsMinor, mECameraRotationSpeedUpEndsMajor );
 			gEFlat.AddRange( mapper.PopulateGE( mapper.PopulateMEsSame(mECBGColorRandomizeLate), GameEventType.TrailWidthSet, TRAIL_WIDTH_LATE_MIN ) );
 
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using static AssemblyCSharpfirstpass.LevelConfig;
 
 namespace AssemblyCSharpfirstpass
 {
@@ -61,13 +62,13 @@ namespace AssemblyCSharpfirstpass
 
 
             //change the burstMode flag from flashing back to normal on pressing btn
-            gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(mesFirstMiddleBurst[0].TimeStamp - 3), GameEventType.BurstModeFlagElectric2D));
+            gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(mesFirstMiddleBurst[0].TimeStamp - POST_EXPLOSION_COUNTDOWN), GameEventType.BurstModeFlagElectric2D));
 
 
 
 
             //slow down camera rotation
-            List<MusicEvent> mesCameraRotationSlow = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0, 1, timeFlagBurstMode, 1000);
+            List<MusicEvent> mesCameraRotationSlow = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0, 1, timeFlagBurstMode, DURATION_MAX);
             // Needs at least one event after 86 seconds, or the index below throws.
             mesCameraRotationSlow.Sort(MEComparator.TimeStampComparator);
             gameEvents.AddRange(mapper.PopulateGE(mapper.PopulateMESame(mesCameraRotationSlow[0]), GameEventType.CameraRotationSpeedUpDownElectric2D, false));

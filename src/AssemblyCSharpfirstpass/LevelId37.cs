@@ -2,6 +2,7 @@ namespace AssemblyCSharpfirstpass
 {
     using System.Collections.Generic;
     using UnityEngine;
+    using static AssemblyCSharpfirstpass.LevelConfig;
 
     ///////////////////////  //
     // MEDIA PLAYER CONFIGS //
@@ -70,7 +71,7 @@ namespace AssemblyCSharpfirstpass
             ret_GE.AddRange(mapper.PopulateGE(metsCamSlow[0], GameEventType.BGColorBurst));
             // The burst flag is timed 3 s before the chorus's first event. If that event is
             // earlier than 3 s, the flag gets a negative time and sorts ahead of it.
-            ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(metsCamSlow[0].TimeStamp - 3f), GameEventType.BurstModeFlagElectric2D));
+            ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(metsCamSlow[0].TimeStamp - POST_EXPLOSION_COUNTDOWN), GameEventType.BurstModeFlagElectric2D));
 
             // CHORUS 3 RESET
             List<MusicEvent> metBGColorRandomizeReset = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0f, 1f, _camChaseLatencyDefault, _bgColorRand2HalfTime);
@@ -119,7 +120,7 @@ namespace AssemblyCSharpfirstpass
             List<MusicEvent> metCamChaseLatEF1 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0f, 1f, _trailModUp, _trailReset);
             ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMESame(metCamChaseLatEF1[0]), GameEventType.CameraRotationStartStopElectric2D, true));
             ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMESame(metCamChaseLatEF1[0]), GameEventType.CameraRotationSpeedUpDownElectric2D));
-            ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(metCamChaseLatEF1[0].TimeStamp - 3f), GameEventType.BurstModeFlagElectric2D));
+            ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(metCamChaseLatEF1[0].TimeStamp - POST_EXPLOSION_COUNTDOWN), GameEventType.BurstModeFlagElectric2D));
 
             // EPIQUE VERS 1
             List<MusicEvent> metBGColorBurst2 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.8f, 1f, _trailModUp, _trailReset);
@@ -144,18 +145,18 @@ namespace AssemblyCSharpfirstpass
             mEDifficultyIncrease2.Params.Add("maxSpeed", 250f);
             mEDifficultyIncrease2.Params.Add("value", true);
             ret_GE.AddRange(mapper.PopulateGE(mEDifficultyIncrease2, GameEventType.CameraRotationSpeedUpDownElectric2D));
-            ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(metCameraOrientation2[0].TimeStamp - 3f), GameEventType.BurstModeFlagElectric2D));
+            ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(metCameraOrientation2[0].TimeStamp - POST_EXPLOSION_COUNTDOWN), GameEventType.BurstModeFlagElectric2D));
             
             // DIFFICULTY INCREASE 2 BG
             List<MusicEvent> metBGColorInf1 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.6f, 1f, _mazeRotIncrease, _mazeRotSpeedUpDrop);
             ret_GE.AddRange(mapper.PopulateGE(metBGColorInf1, GameEventType.BGColorBurst));
 
             // DIFFICULTY INCREASE 3
-            List<MusicEvent> metTrailIncreaseTrailBG = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0f, 1f, _mazeRotSpeedUpDrop, 1000f);
+            List<MusicEvent> metTrailIncreaseTrailBG = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0f, 1f, _mazeRotSpeedUpDrop, DURATION_MAX);
             ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMESame(metTrailIncreaseTrailBG[0]), GameEventType.BGColorRandomizeFade));
             ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMESame(metTrailIncreaseTrailBG[0]), GameEventType.CameraChangeRotationDirElectric2D));
             ret_GE.AddRange(mapper.PopulateGE(metTrailIncreaseTrailBG[0], GameEventType.CameraRotationSpeedUpDownElectric2D));
-            List<MusicEvent> metBgMF = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.8f, 1f, _mazeRotSpeedUpDrop, 1000f);
+            List<MusicEvent> metBgMF = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.8f, 1f, _mazeRotSpeedUpDrop, DURATION_MAX);
             ret_GE.AddRange(mapper.PopulateGE(metBgMF, GameEventType.BGColorRandomizeFade));
 
             // Sections are appended out of time order, and some effects are timed before the first

@@ -2,6 +2,7 @@ namespace AssemblyCSharpfirstpass
 {
     using System.Collections.Generic;
     using UnityEngine;
+    using static AssemblyCSharpfirstpass.LevelConfig;
 
     ///////////////////////  //
     // MEDIA PLAYER CONFIGS //
@@ -46,7 +47,7 @@ namespace AssemblyCSharpfirstpass
             ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(metIntEnter), GameEventType.BGColorRandomizeFade, 0.7f));
 
             // INTERALDE EXIT
-            List<MusicEvent> metIntEnter2 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.8f, 1f, _trailReset, 1000f);
+            List<MusicEvent> metIntEnter2 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0.8f, 1f, _trailReset, DURATION_MAX);
             ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMEsSame(metIntEnter2), GameEventType.BGColorRandomizeFade, 0.7f));
 
             // TRAIL REDUCE

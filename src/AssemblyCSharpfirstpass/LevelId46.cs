@@ -2,6 +2,7 @@ namespace AssemblyCSharpfirstpass
 {
     using System.Collections.Generic;
     using UnityEngine;
+    using static AssemblyCSharpfirstpass.LevelConfig;
 
     ///////////////////////  //
     // MEDIA PLAYER CONFIGS //
@@ -38,13 +39,13 @@ namespace AssemblyCSharpfirstpass
             ret_GE.AddRange(mapper.PopulateGE(metBgColorRand2startTime, GameEventType.BGColorRandomizeFade, 0.7f));
 
             // BG COLOR RESET
-            List<MusicEvent> metBgColorRand2 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0f, 1f, _trailReset, 1000f);
+            List<MusicEvent> metBgColorRand2 = mapper.GetMusicEventsAltByPercentageTimeByExact(mEAltitude, 0f, 1f, _trailReset, DURATION_MAX);
             // Needs an event at or after 19.7 s, or the [0] lookup throws.
             ret_GE.AddRange(mapper.PopulateGE(metBgColorRand2[0], GameEventType.CameraRotationStartStopElectric2D, true));
             ret_GE.AddRange(mapper.PopulateGE(metBgColorRand2[0], GameEventType.CameraRotationSpeedUpDownElectric2D));
             ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMESame(metBgColorRand2[0]), GameEventType.BGColorBurst));
             // The burst flag is set 3 s ahead of the reset event.
-            ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(metBgColorRand2[0].TimeStamp - 3f), GameEventType.BurstModeFlagElectric2D));
+            ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(metBgColorRand2[0].TimeStamp - POST_EXPLOSION_COUNTDOWN), GameEventType.BurstModeFlagElectric2D));
 
             ret_GE.Sort(GameEventComparator.TimeStampComparator);
             return ret_GE;

@@ -2,6 +2,7 @@ namespace AssemblyCSharpfirstpass
 {
     using System.Collections.Generic;
     using UnityEngine;
+    using static AssemblyCSharpfirstpass.LevelConfig;
 
     ///////////////////////  //
     // MEDIA PLAYER CONFIGS //
@@ -77,7 +78,7 @@ namespace AssemblyCSharpfirstpass
             ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMESame(metMazeStopBgColor2[0]), GameEventType.CameraRotationStartStopElectric2D, true));
             ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMESame(metMazeStopBgColor2[0]), GameEventType.CameraRotationSpeedUpDownElectric2D, true));
             // The burst flag is set 3 s before the burst at the start of the window.
-            ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(metMazeStopBgColor2[0].TimeStamp - 3f), GameEventType.BurstModeFlagElectric2D));
+            ret_GE.AddRange(mapper.PopulateGE(mapper.PopulateMEWithTime(metMazeStopBgColor2[0].TimeStamp - POST_EXPLOSION_COUNTDOWN), GameEventType.BurstModeFlagElectric2D));
 
             // Sorting is needed because the time -1 effect and the flag set 3 s early were
             // appended out of order.
