@@ -75,8 +75,7 @@ public class CameraEffectsElectric2D : MonoBehaviour
     {
         GameConfig.CameraBG = GameObject.Find("CameraBG").GetComponent<Camera>();
         GameConfig.CameraMain = GameObject.Find("CameraController").GetComponent<Camera>();
-        float songTime =
-            ((GameEventsDeployerElectric2d)(GameConfig.GameEventsDeployer)).audio.clip.length;
+        float songTime = GameConfig.GameEventsDeployer.audio.clip.length;
 
         _camera = gameObject.GetComponent<Camera>();
         // The first ramp spreads MAX_ROT_SPEED over the whole song. For example, 100 over a 200 s

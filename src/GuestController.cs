@@ -15,7 +15,7 @@ public class GuestController : MonoBehaviour {
     public void MouseDown()
     {
         FileSaverLogicController.DoLogic();
-        Debug.Log(("Guest MouseDown"));
+        Debug.Log("Guest MouseDown");
         //After this a scene change will happen automatically.
         GameObject.Find("CameraController").GetComponent<CameraIntroController>().SetCameraOnMenu();
     }

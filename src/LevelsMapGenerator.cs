@@ -29,7 +29,7 @@ public class LevelsMapGenerator : MonoBehaviour
         GameConfig.ArtistsSceneCameraCurrent = 0;
 
         _levelUIContainer = Resources.Load("LevelsUIController");
-        _songUIPrefab = Resources.Load("SongUI");;
+        _songUIPrefab = Resources.Load("SongUI");
         _emotionPages = new[] { EmotionType.Happy, EmotionType.Calm, EmotionType.Crazy };
 
         float xPosCurrent = 0;

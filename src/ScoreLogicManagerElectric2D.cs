@@ -24,7 +24,7 @@ public class ScoreLogicManagerElectric2D
                 scoreManager.ChangeScore(ScoreTypeElectric2D.OneTurn);
                 // Index 0 has no earlier event to compare against.
                 if (nextGameEvent > 0) {
-                    var prevOfSameTypeEventIndex = FindPreviousOfSameType(gameEvents, gameEvents[nextGameEvent] as GameEvent, nextGameEvent);
+                    var prevOfSameTypeEventIndex = FindPreviousOfSameType(gameEvents, gameEvents[nextGameEvent], nextGameEvent);
                     if (prevOfSameTypeEventIndex != -1 && (gameEvents[nextGameEvent].MusicEvent.TimeStamp - gameEvents[prevOfSameTypeEventIndex].MusicEvent.TimeStamp) < GameConfig.COMBO_TIME_DIFF_MIN) {
                         scoreManager.ChangeScore(ScoreTypeElectric2D.DoubleTurn);
                     }
@@ -41,7 +41,6 @@ public class ScoreLogicManagerElectric2D
 
     private static int FindPreviousOfSameType(List<GameEvent> gameEvents, object objRef, int nextGameEvent)
     {
-        int prevOfSameTypeEvent = -1;
         for (int i = nextGameEvent - 1; i > -1; i--) {
             // Runtime types are compared, scanning backward; -1 means no earlier event of that
             // type.
@@ -49,6 +48,6 @@ public class ScoreLogicManagerElectric2D
                 return i;
             }
         }
-        return prevOfSameTypeEvent;
+        return -1;
     }
 }

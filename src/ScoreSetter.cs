@@ -80,10 +80,10 @@ public class ScoreSetter : MonoBehaviour
         // further level here.
         if (GameConfig.Score.isCompleteRun)
         {
-            DataSaver.SaveNewScore(new LevelScorePair((int)GameConfig.CurrentLevelXml.idRelease, matchedMapping));
+            DataSaver.SaveNewScore(new LevelScorePair(GameConfig.CurrentLevelXml.idRelease, matchedMapping));
             if (matchedMapping > MATCHED_MAPPING_CUTOFF && GameConfig.CurrentLevelXml.idRelease < 20)
             {
-                DataSaver.SaveReachedId((int) (GameConfig.CurrentLevelXml.idRelease + 1));
+                DataSaver.SaveReachedId(GameConfig.CurrentLevelXml.idRelease + 1);
                 Debug.Log("Next level unlocked");
             }
         }

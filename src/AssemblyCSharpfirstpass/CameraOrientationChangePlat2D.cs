@@ -16,9 +16,8 @@ namespace AssemblyCSharpfirstpass
         /// </summary>
         public override void ActivateSelf()
         {
-            float orientationZ = GameObject.Find("CameraController").transform.eulerAngles.z;
             GameObject cameraController = GameObject.Find("CameraController");
-            iTween.RotateTo(cameraController, iTween.Hash("z", orientationZ + 90, "time", 0.2f));
+            iTween.RotateTo(cameraController, iTween.Hash("z", cameraController.transform.eulerAngles.z + 90, "time", 0.2f));
         }
     }
 }

@@ -14,7 +14,7 @@ namespace AssemblyCSharpfirstpass
         /// Builds this level's timed effects from the song's analysed events. Bands are fractions
         /// of loudness from 0 to 1, and windows are in seconds of song time.
         /// </summary>
-        public System.Collections.Generic.List<GameEvent> MapMusicEventsToGameEvents(MusicToGameEventsMapper mapper, List<MusicEvent> mEAltitude)
+        public List<GameEvent> MapMusicEventsToGameEvents(MusicToGameEventsMapper mapper, List<MusicEvent> mEAltitude)
         {
             List<GameEvent> ret_GE = new List<GameEvent>();
 

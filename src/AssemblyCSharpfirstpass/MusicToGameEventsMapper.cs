@@ -35,7 +35,7 @@ namespace AssemblyCSharpfirstpass
 
             float realST = startTime * SongDuration;
             float realET = endTime * SongDuration;
-            int removedCount = eventsFiltered.RemoveAll(
+            eventsFiltered.RemoveAll(
                 e => e.TimeStamp < realST || e.TimeStamp > realET
                 );
           
@@ -47,10 +47,8 @@ namespace AssemblyCSharpfirstpass
         public List<MusicEvent> FilterTimeByExact(List<MusicEvent> events, float startTime, float endTime)
         {
             List<MusicEvent> eventsFiltered = new List<MusicEvent>(events);           
-            float realST = startTime;
-            float realET = endTime;
-            int removedCount = eventsFiltered.RemoveAll(
-                e => e.TimeStamp < realST || e.TimeStamp > realET
+            eventsFiltered.RemoveAll(
+                e => e.TimeStamp < startTime || e.TimeStamp > endTime
                 );
        
             return eventsFiltered;
